@@ -725,6 +725,7 @@ namespace BlankSheetMusic
 
         private void RefreshPropertyView()
         {
+            PropertyWindow.SelectedObject = _smv;
         }
 
         private void btnGridsOnly_Click(object sender, RoutedEventArgs e)

@@ -354,13 +354,23 @@ namespace BlankSheetMusic
         }
 
         /// <summary>
-        /// ShowTrebleClef is an auto-property and raises no PropertyChanged. _showTrebleClef is a
-        /// separate field that only the presets and SetPropertyWindowProperties read and write.
+        /// The presets write _showTrebleClef directly, like the other fields behind the settings.
         /// </summary>
         bool _showTrebleClef;
         [Category("Treble Clef")]
         [DisplayName("Show Treble Clef")]
-        public bool ShowTrebleClef { get; set; }
+        public bool ShowTrebleClef
+        {
+            get
+            {
+                return _showTrebleClef;
+            }
+            set
+            {
+                _showTrebleClef = value;
+                RaisePropertyChanged("ShowTrebleClef");
+            }
+        }
 
         int _numberOfLinesTc;
         [Category("Treble Clef"), DisplayName("Number of Lines")]
