@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -134,8 +133,9 @@ namespace Xceed.Wpf.Toolkit.PropertyGrid
         /// <summary>
         /// Text is converted to the property's type, blank text to null. Text that does not
         /// convert throws and Value stays as it was. A value that is not null is written to the
-        /// selected object; when its setter refuses it, Value keeps it all the same, so that the
-        /// PropertyValueChanged handler finds and reports it.
+        /// selected object; when its setter refuses it by throwing (the descriptor passes on the
+        /// setter's own exception), Value keeps it all the same, so that the PropertyValueChanged
+        /// handler finds and reports it.
         /// </summary>
         public object Value
         {
@@ -163,7 +163,7 @@ namespace Xceed.Wpf.Toolkit.PropertyGrid
                     {
                         Descriptor.SetValue(_grid.SelectedObject, value);
                     }
-                    catch (TargetInvocationException)
+                    catch (Exception)
                     {
                     }
                 }
