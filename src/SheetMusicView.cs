@@ -1318,10 +1318,9 @@ namespace BlankSheetMusic
             // stroke and 5 gives 2.5.
             double lineThickness = LineThicknessGrid / 2.0;
             int loopCounter = 0;
-            // stringStart is 0 on the first test, so the first grid is drawn whenever its width is
-            // below Width - MarginRight. After that it holds the previous grid's startX +
-            // numberOfStrings * spaceBetweenStrings, which is 80 after the first default grid.
-            while (stringStart + ((numberOfStrings - 1) * (spaceBetweenStrings)) < workArea.Width - MarginRight)
+            // A grid is drawn only when its right edge, startX plus its width, stays left of
+            // Width - MarginRight.
+            while (startX + ((numberOfStrings - 1) * (spaceBetweenStrings)) < workArea.Width - MarginRight)
             {
                 loopCounter++;
                 fretStart = startY;
