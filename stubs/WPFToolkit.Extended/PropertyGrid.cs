@@ -180,12 +180,3 @@ namespace Xceed.Wpf.Toolkit.PropertyGrid.Editors
         FrameworkElement ResolveEditor(PropertyItem propertyItem);
     }
 }
-
-namespace Xceed.Wpf.Toolkit.PropertyGrid.Attributes
-{
-    // SheetMusicView has a using of this namespace and calls none of its members: this type only
-    // lets that using compile.
-    internal static class NamespaceHolder
-    {
-    }
-}
