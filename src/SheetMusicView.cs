@@ -1137,11 +1137,8 @@ namespace BlankSheetMusic
 
 
 
-            int loopCount = 0;
-
             while (_yPos < workArea.Height - MarginBottom)
             {
-                loopCount++;
                 if (ShowChordGrids)
                 {
                     _yPos = _yPos + SpaceBeforeGrid;
@@ -1278,10 +1275,9 @@ namespace BlankSheetMusic
             Rectangle rectangle = new Rectangle();
             rectangle.Width = 408;
             rectangle.Height = MarginBottom;
-            SolidColorBrush whiteFill = new SolidColorBrush(Colors.White);
             rectangle.Stroke = Brushes.White;
             rectangle.StrokeThickness = 1.0;
-            rectangle.Fill = whiteFill;
+            rectangle.Fill = new SolidColorBrush(Colors.White);
             workArea.Children.Add(rectangle);
             Canvas.SetLeft(rectangle, 0);
             Canvas.SetTop(rectangle, workArea.Height - MarginBottom);
@@ -1314,12 +1310,10 @@ namespace BlankSheetMusic
             // Every drawn line uses half the thickness setting, so a setting of 1 gives a 0.5
             // stroke and 5 gives 2.5.
             double lineThickness = LineThicknessGrid / 2.0;
-            int loopCounter = 0;
             // A grid is drawn only when its right edge, startX plus its width, stays left of
             // Width - MarginRight.
             while (startX + ((numberOfStrings - 1) * (spaceBetweenStrings)) < workArea.Width - MarginRight)
             {
-                loopCounter++;
                 fretStart = startY;
                 stringEnd = startX + ((numberOfStrings - 1) * (spaceBetweenStrings));
 
