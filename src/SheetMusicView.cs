@@ -1132,7 +1132,7 @@ namespace BlankSheetMusic
             // joining lines read them only when both of their staves are shown.
             int tcTop = 0;
             int bcBottom = 0;
-            int tabTcTop = 0;
+            int tabTcBottom = 0;
             int tabBcBottom = 0;
 
 
@@ -1194,9 +1194,9 @@ namespace BlankSheetMusic
                             SpaceBetweenLinesTabTc,
                             LineThicknessTabTc
                         );
-                    // tabTcTop holds the y of the last TAB treble line, where the treble and TAB
-                    // treble joining lines end.
-                    tabTcTop = _yPos - SpaceBetweenLinesTabTc;
+                    // y of the last TAB treble line, where the treble and TAB treble joining
+                    // lines end.
+                    tabTcBottom = _yPos - SpaceBetweenLinesTabTc;
                     _yPos = _yPos + SpaceAfterTabTc;
                 }
 
@@ -1253,8 +1253,8 @@ namespace BlankSheetMusic
                 }
                 if (ShowTrebleClef && ShowTabTrebleClef)
                 {
-                    workArea.Children.Add(DrawLine(MarginLeft, MarginLeft, tcTop, tabTcTop, LineThicknessTc / 2.0));
-                    workArea.Children.Add(DrawLine(Convert.ToInt16(workArea.Width) - MarginRight, Convert.ToInt16(workArea.Width) - MarginRight, tcTop, tabTcTop, LineThicknessTc / 2.0));
+                    workArea.Children.Add(DrawLine(MarginLeft, MarginLeft, tcTop, tabTcBottom, LineThicknessTc / 2.0));
+                    workArea.Children.Add(DrawLine(Convert.ToInt16(workArea.Width) - MarginRight, Convert.ToInt16(workArea.Width) - MarginRight, tcTop, tabTcBottom, LineThicknessTc / 2.0));
 
                 }
 
